@@ -6,6 +6,7 @@ namespace SocketListner.Core.Models
     {
         Text = 1,
         Image = 2,
+        QR = 3,
     }
 
     /// <summary>

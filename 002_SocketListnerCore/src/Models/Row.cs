@@ -6,7 +6,10 @@ namespace SocketListner.Core.Models
     {
         Text = 1,
         Header = 2,
-        Separator = 3
+        Separator = 3,
+        Decorative = 4,
+        PaddingRight = 5,
+        NotCuttable = 6
     }
 
     /// <summary>

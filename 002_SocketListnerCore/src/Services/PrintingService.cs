@@ -10,7 +10,6 @@ using System.Net;
 using System.Printing;
 using System.IO;
 using System.Linq;
-using ESC_POS_USB_NET.BarcodeGenerator;
 using SocketListner.Core.Models;
 using SocketListner.Core.Util;
 using SocketListner.Core.Utils;

@@ -3,7 +3,7 @@ using Quobject.EngineIoClientDotNet.Client.Transports;
 using Quobject.SocketIoClientDotNet.Client;
 using System;
 using System.Threading.Tasks;
-using Quobject.Collections.Immutable;
+using System.Collections.Immutable;
 using SocketListner.Core.Util;
 using SocketListner.Core.Entity;
 using SocketListner.Core.Models;

@@ -294,7 +294,7 @@ namespace SocketListner.Core.Services
                         }
                         else
                         {
-                            sentence.Append(new string(whitespace, segment.segments[0].textLength));
+                            sentence.Append(new string(whitespace, segment.segments[0].textLength + 1));
                         }
                     }
                 }
@@ -342,10 +342,10 @@ namespace SocketListner.Core.Services
                         {
                             textSegment.text = whitespace.ToString() + textSegment.text;
                             textSegment.text += whitespace.ToString();
-                            if (remainingWidth % 2 == 1 && j == remainingWidth - 1)
-                                textSegment.text += whitespace.ToString();
                         }
                     }
+                    // An odd remainder leaves centred text one space short of the column.
+                    textSegment.text = textSegment.text.PadRight(columnWidth);
                     textSegment.textLength = textSegment.text.Length;
                 }
                 stringSegments.Add(textSegment);

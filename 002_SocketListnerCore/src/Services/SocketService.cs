@@ -109,6 +109,7 @@ namespace SocketListner.Core.Services
                         });
                     }
                 });
+                manager.Open();
             }
             catch (Exception ex)
             {
@@ -186,7 +187,9 @@ namespace SocketListner.Core.Services
             options.ReconnectionDelayMax = 10000;
             // WebSocket is listed first, with long polling as the second transport.
             options.Transports = ImmutableList.Create<string>(WebSocket.NAME, Polling.NAME);
-            options.AutoConnect = true;
+            // Opened by the connect calls once their handlers are on; opened at once, a fast
+            // server's connect event can come before them and the printers are never enrolled.
+            options.AutoConnect = false;
             return options;
         }
 
@@ -302,6 +305,7 @@ namespace SocketListner.Core.Services
                         });
                     }
                 });
+                manager.Open();
             }
             catch (Exception ex)
             {

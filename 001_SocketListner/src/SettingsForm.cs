@@ -329,12 +329,13 @@ namespace SocketListner
 
         private void addRow_Click(object sender, EventArgs e)
         {
-
+            printerDS.AddNew();
         }
 
         private void deleteRow_Click(object sender, EventArgs e)
         {
-
+            if (printerDS.Current != null)
+                printerDS.RemoveCurrent();
         }
     }
 }

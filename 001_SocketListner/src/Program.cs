@@ -13,7 +13,6 @@ namespace SocketListner
         static void Main()
         {
             Application.EnableVisualStyles();
-            Application.SetCompatibleTextRenderingDefault(false);
             SocketService.ConnectSocket();
             Application.Run(new SettingsForm());
             SocketService.Disconnect();

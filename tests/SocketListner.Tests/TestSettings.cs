@@ -33,9 +33,12 @@ namespace SocketListner.Tests
             return settings;
         }
 
-        public static string PrinterFile(string printerName = "Receipt")
+        /// <summary>
+        /// Where the ESC/POS stand-in writes what it prints on Receipt.
+        /// </summary>
+        public static string PrinterFile()
         {
-            return Path.Combine(Path.GetTempPath(), printerName + ".prn");
+            return Path.Combine(Path.GetTempPath(), "Receipt.prn");
         }
 
         private static string NewFolder()

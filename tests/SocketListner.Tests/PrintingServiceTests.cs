@@ -4,8 +4,13 @@ using SocketListner.Core.Services;
 using SocketListner.Core.Util;
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace SocketListner.Tests
@@ -27,6 +32,14 @@ namespace SocketListner.Tests
         {
             var printerFile = TestSettings.PrinterFile();
             return File.Exists(printerFile) ? Encoding.GetEncoding("IBM860").GetString(File.ReadAllBytes(printerFile)) : null;
+        }
+
+        private static void Cups(string command)
+        {
+            using (var process = Process.Start("sh", "-c \"" + command + "\""))
+            {
+                process.WaitForExit();
+            }
         }
 
         [Fact]
@@ -57,6 +70,46 @@ namespace SocketListner.Tests
         }
 
         [Fact]
+        public void ProcessData_ForADeviceWithoutAPrinterRow_KeepsTheFile()
+        {
+            var settings = TestSettings.Save(s => { s.AutomaticProcessing = true; s.EscPosPrinting = true; });
+            var model = Receipt();
+            model.deviceID = TestSettings.DeviceID + 1;
+
+            PrintingService.ProcessData(new PaymentObject("Paid", 1, null, null, "tx-no-printer", 10m, DateTime.Now, "EUR", 10m, model));
+            Thread.Sleep(2000);
+            Assert.True(File.Exists(Path.Combine(settings.PrintingPath, "tx-no-printer.json")));
+        }
+
+        [Fact]
+        public void TryPrint_OnceTheBusyPrinterIsFree_PrintsTheFileOnceAndEnds()
+        {
+            var settings = TestSettings.Save();
+            File.WriteAllText(Path.Combine(settings.PrintingPath, "tx-busy.json"), Newtonsoft.Json.JsonConvert.SerializeObject(Receipt()));
+            var ended = false;
+            var printing = new Thread(() =>
+            {
+                typeof(PrintingService).GetMethod("TryPrint", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { "tx-busy.json", "Receipt", 0 });
+                ended = true;
+            });
+            try
+            {
+                // Receipt holds its jobs while stopped: one queued job keeps it busy until cancelled.
+                Cups("cupsdisable Receipt && echo busy | lp -d Receipt");
+                printing.Start();
+                Thread.Sleep(1000);
+                Cups("cancel -a Receipt");
+                printing.Join();
+            }
+            finally
+            {
+                Cups("cancel -a Receipt; cupsenable Receipt");
+            }
+            Assert.True(ended);
+            Assert.False(File.Exists(Path.Combine(settings.PrintingPath, "tx-busy.json")));
+        }
+
+        [Fact]
         public void PrintFile_LogsInvalidJsonAndPrintsNothing_ThrowsForAnUnreadableFile()
         {
             var settings = TestSettings.Save(s => s.EscPosPrinting = true);
@@ -73,9 +126,13 @@ namespace SocketListner.Tests
         }
 
         [Fact]
-        public void SendToPrinter_EscPos_PrintsRowsAsLines_HeaderBold_EmptyRowDashed()
+        public void SendToPrinter_EscPos_PrintsRowsAsLines_HeaderBold_EmptyRowDashed_OnTheDevicesPrinter()
         {
-            TestSettings.Save(s => s.EscPosPrinting = true);
+            TestSettings.Save(s =>
+            {
+                s.EscPosPrinting = true;
+                s.PrinterSettings.Insert(0, new PrinterSettings() { PrinterName = "Other", Token = "token-2", DeviceID = TestSettings.DeviceID + 1 });
+            });
             File.Delete(TestSettings.PrinterFile());
 
             PrintingService.SendToPrinter(Receipt());
@@ -85,6 +142,18 @@ namespace SocketListner.Tests
             Assert.Matches(@"Total: +35200\n", printed);
             Assert.Contains(new string('-', 32) + "\n", printed);
             Assert.EndsWith("\x1DV\0", printed);
+        }
+
+        [Fact]
+        public void SendToPrinter_EscPos_ARowWithMoreColumnsThanTheLineHasCharacters_IsPrinted()
+        {
+            TestSettings.Save(s => s.EscPosPrinting = true);
+            File.Delete(TestSettings.PrinterFile());
+            var model = Receipt();
+            model.body.rows.Add(new Row(Enumerable.Range(0, 33).Select(i => new Column(ColumnType.Text, "x", 24)).ToList(), RowType.Text));
+
+            Assert.True(Task.Run(() => PrintingService.SendToPrinter(model)).Wait(TimeSpan.FromSeconds(10)));
+            Assert.Contains("x x x", PrintedText());
         }
     }
 }

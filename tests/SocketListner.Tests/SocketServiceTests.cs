@@ -33,14 +33,16 @@ namespace SocketListner.Tests
         }
 
         /// <summary>
-        /// Posts the payment until the server has an enrolled device to send it to.
+        /// Posts the payment until the server has an enrolled device to send it to; returns the server's answer.
         /// </summary>
-        private static void Post(Settings settings, PaymentObject payment)
+        private static string Post(Settings settings, PaymentObject payment)
         {
             using (var client = new WebClient())
             {
+                var answer = "";
                 client.Headers[HttpRequestHeader.ContentType] = "application/json";
-                Assert.True(WaitFor(() => !client.UploadString(settings.Address + ":" + settings.Port + "/payments", JsonConvert.SerializeObject(payment)).Contains("\"sent\":0")));
+                Assert.True(WaitFor(() => !(answer = client.UploadString(settings.Address + ":" + settings.Port + "/payments", JsonConvert.SerializeObject(payment))).Contains("\"sent\":0")));
+                return answer;
             }
         }
 
@@ -63,13 +65,14 @@ namespace SocketListner.Tests
         }
 
         [Fact]
-        public void PaymentWithoutPrintingModel_IsWrittenToPathForThePointOfSale()
+        public void PaymentWithoutPrintingModel_IsWrittenToPathForThePointOfSale_ByTheLatestConnectionOnly()
         {
             var settings = TestSettings.Save();
             try
             {
                 SocketService.ConnectSocket();
-                Post(settings, new PaymentObject("Paid", 2, null, null, "tx-pos", 12.5m, DateTime.Now, "EUR", 12.5m, null));
+                SocketService.ConnectSocket();
+                Assert.Contains("\"sent\":1", Post(settings, new PaymentObject("Paid", 2, null, null, "tx-pos", 12.5m, DateTime.Now, "EUR", 12.5m, null)));
                 var posFile = Path.Combine(settings.Path, "tx-pos.json");
                 Assert.True(WaitFor(() => File.Exists(posFile)));
             }

@@ -55,7 +55,7 @@ namespace SocketListner.Core.Services
         private static void TryPrint(string fileName, string printerName, int tryCount = 0)
         {
             var wait = false;
-            while (IsPrinterBusy(printerName))
+            if (IsPrinterBusy(printerName))
             {
                 wait = true;
                 if (tryCount == 3)
@@ -86,10 +86,11 @@ namespace SocketListner.Core.Services
         {
             var settings = SettingsUtil.GetSettings();
             var fileName = FileUtil.WriteFile(paymentObject, FileUtil.FileType.printer);
-            if (fileName != null && settings.AutomaticProcessing)
+            var printerName = GetPrinterName(settings.PrinterSettings, paymentObject.printingModel.deviceID);
+            if (fileName != null && settings.AutomaticProcessing && printerName != null)
             {
                 Log.Write(Constant.eMessageType.Information, "File: " + fileName + " was sent to printer!");
-                var printThread = new Thread(() => TryPrint(fileName, GetPrinterName(settings.PrinterSettings, paymentObject.printingModel.deviceID)));
+                var printThread = new Thread(() => TryPrint(fileName, printerName));
                 printThread.Start();
             }
         }
@@ -231,7 +232,7 @@ namespace SocketListner.Core.Services
 
             if (settings != null && settings.PrinterSettings != null && settings.PrinterSettings.Count > 0)
             {
-                var printer = new Printer(settings.PrinterSettings[0].PrinterName, "IBM860");
+                var printer = new Printer(GetPrinterName(settings.PrinterSettings, printingModel.deviceID) ?? settings.PrinterSettings[0].PrinterName, "IBM860");
 
                 foreach (var sentence in sentenceList)
                 {
@@ -259,7 +260,7 @@ namespace SocketListner.Core.Services
         {
             if (columnWidth <= 0)
             {
-                columnWidth = 0;
+                columnWidth = 1;
             }
             var stringsList = new List<StringSegment>();
             for (int i = 0; i < text.Length; i += columnWidth)

@@ -13,8 +13,8 @@ using static SocketListner.Core.Enum.Constant;
 namespace SocketListner.Core.Services
 {
     /// <summary>
-    /// Static holder for one Socket.IO connection to the payment server; each connect call replaces
-    /// the previous socket and manager.
+    /// Static holder for one Socket.IO connection to the payment server; each connect call closes
+    /// and replaces the previous socket and manager.
     /// </summary>
     public static class SocketService
     {
@@ -28,6 +28,7 @@ namespace SocketListner.Core.Services
         {
             try
             {
+                Disconnect();
                 // This local hides the public static settings field, which is never assigned here.
                 Settings settings = SettingsUtil.GetSettings();
                 IO.Options option = CreateOptions(settings);
@@ -222,6 +223,7 @@ namespace SocketListner.Core.Services
         {
             try
             {
+                Disconnect();
                 Settings settings = SettingsUtil.GetSettings();
                 IO.Options option = CreateOptions(settings);
                 socket = IO.Socket(CreateUri(settings), option);

@@ -5,21 +5,29 @@ using System.Diagnostics;
 
 namespace System.Printing
 {
-    public class LocalPrintServer
+    public class LocalPrintServer : IDisposable
     {
+        public void Dispose()
+        {
+        }
+
         public PrintQueue GetPrintQueue(string printQueueName)
         {
             return new PrintQueue(printQueueName);
         }
     }
 
-    public class PrintQueue
+    public class PrintQueue : IDisposable
     {
         private readonly string name;
 
         public PrintQueue(string name)
         {
             this.name = name;
+        }
+
+        public void Dispose()
+        {
         }
 
         public IEnumerable<string> GetPrintJobInfoCollection()

@@ -110,13 +110,13 @@ namespace SocketListner.Tests
         }
 
         [Fact]
-        public void PrintFile_LogsInvalidJsonAndPrintsNothing_ThrowsForAnUnreadableFile()
+        public void PrintFile_LogsAndThrows_ForInvalidJsonOrAnUnreadableFile()
         {
             var settings = TestSettings.Save(s => s.EscPosPrinting = true);
             File.Delete(TestSettings.PrinterFile());
             File.WriteAllText(Path.Combine(settings.PrintingPath, "invalid.json"), "{ not json");
 
-            PrintingService.PrintFile("invalid.json");
+            Assert.Throws<Newtonsoft.Json.JsonReaderException>(() => PrintingService.PrintFile("invalid.json"));
             Assert.Null(PrintedText());
             Assert.Throws<FileNotFoundException>(() => PrintingService.PrintFile("missing.json"));
 

@@ -30,8 +30,11 @@ namespace SocketListner.Core.Models
                 _font = new Font("Calibri", value, GraphicsUnit.Pixel);
                 // A 1x1 bitmap gives a Graphics just to measure text, so lineHeight always follows
                 // the current font.
-                Graphics g = Graphics.FromImage(new Bitmap(1, 1));
-                lineHeight = g.MeasureString("Any string", _font).Height;
+                using (Bitmap bitmap = new Bitmap(1, 1))
+                using (Graphics g = Graphics.FromImage(bitmap))
+                {
+                    lineHeight = g.MeasureString("Any string", _font).Height;
+                }
             }
         }
 

@@ -47,7 +47,7 @@ namespace SocketListner.Core.Services
             catch (Exception)
             {
                 Log.Write(Constant.eMessageType.Error, "File: " + fileName + " cannot be printed because: invalid file or invalid json content!");
-                return;
+                throw;
             }
              SendToPrinter(printingModel);
         }
@@ -472,13 +472,14 @@ namespace SocketListner.Core.Services
                             {
                                 imageSize = new Size(column.imageProperties.width, column.imageProperties.height);
                             }
-                            else
+                            else if (bitmap != null)
                             {
                                 imageSize = new Size(bitmap.Width, bitmap.Height);
                             }
 
-                            PrintImage((column.textAlignment == TextAlignment.Center) ? (pageWidth - imageSize.Width) / 2 : (int)x, (int)y, imageSize, bitmap, g);
-                            if ((int)(imageSize.Height / lineHeight) + 1 > maxHeight)
+                            if (bitmap != null)
+                                PrintImage((column.textAlignment == TextAlignment.Center) ? (pageWidth - imageSize.Width) / 2 : (int)x, (int)y, imageSize, bitmap, g);
+                            if (imageSize.Height > maxHeight)
                             {
                                 maxHeight = imageSize.Height;
                             }
@@ -560,17 +561,18 @@ namespace SocketListner.Core.Services
 
         public static bool IsPrinterBusy(string printerName)
         {
-            var server = new LocalPrintServer();
-            var queue = server.GetPrintQueue(printerName);
-
-            var jobCollection = queue.GetPrintJobInfoCollection();
-
-            if (jobCollection.Count() > 0)
+            using (var server = new LocalPrintServer())
+            using (var queue = server.GetPrintQueue(printerName))
             {
-                return true;
-            }
+                var jobCollection = queue.GetPrintJobInfoCollection();
 
-            return false;
+                if (jobCollection.Count() > 0)
+                {
+                    return true;
+                }
+
+                return false;
+            }
         }
     }
 }

@@ -312,6 +312,7 @@ namespace SocketListner.Core.Services
             catch (Exception ex)
             {
                 Log.Write(ex);
+                socketCallBack(false);
             }
 
             // Block main thread while opening a websocket

@@ -29,17 +29,17 @@ namespace SocketListner
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            this.button1 = new System.Windows.Forms.Button();
-            this.label1 = new System.Windows.Forms.Label();
-            this.label2 = new System.Windows.Forms.Label();
-            this.label4 = new System.Windows.Forms.Label();
+            this.saveButton = new System.Windows.Forms.Button();
+            this.addressLabel = new System.Windows.Forms.Label();
+            this.portLabel = new System.Windows.Forms.Label();
+            this.pathLabel = new System.Windows.Forms.Label();
             this.address = new System.Windows.Forms.TextBox();
             this.port = new System.Windows.Forms.TextBox();
             this.path = new System.Windows.Forms.TextBox();
             this.processingCB = new System.Windows.Forms.CheckBox();
             this.printingPath = new System.Windows.Forms.TextBox();
-            this.label6 = new System.Windows.Forms.Label();
-            this.button4 = new System.Windows.Forms.Button();
+            this.printingPathLabel = new System.Windows.Forms.Label();
+            this.printTestPageButton = new System.Windows.Forms.Button();
             this.printerGV = new System.Windows.Forms.DataGridView();
             this.contextMenuStrip = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.addRow = new System.Windows.Forms.ToolStripMenuItem();
@@ -54,42 +54,42 @@ namespace SocketListner
             ((System.ComponentModel.ISupportInitialize)(this.printerDS)).BeginInit();
             this.SuspendLayout();
             // 
-            // button1
+            // saveButton
             // 
-            this.button1.Location = new System.Drawing.Point(169, 350);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(75, 23);
-            this.button1.TabIndex = 0;
-            this.button1.Text = "Save";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.saveButton.Location = new System.Drawing.Point(169, 350);
+            this.saveButton.Name = "saveButton";
+            this.saveButton.Size = new System.Drawing.Size(75, 23);
+            this.saveButton.TabIndex = 0;
+            this.saveButton.Text = "Save";
+            this.saveButton.UseVisualStyleBackColor = true;
+            this.saveButton.Click += new System.EventHandler(this.saveButton_Click);
             // 
-            // label1
+            // addressLabel
             // 
-            this.label1.AutoSize = true;
-            this.label1.Location = new System.Drawing.Point(57, 55);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(82, 13);
-            this.label1.TabIndex = 1;
-            this.label1.Text = "Server Address:";
+            this.addressLabel.AutoSize = true;
+            this.addressLabel.Location = new System.Drawing.Point(57, 55);
+            this.addressLabel.Name = "addressLabel";
+            this.addressLabel.Size = new System.Drawing.Size(82, 13);
+            this.addressLabel.TabIndex = 1;
+            this.addressLabel.Text = "Server Address:";
             // 
-            // label2
+            // portLabel
             // 
-            this.label2.AutoSize = true;
-            this.label2.Location = new System.Drawing.Point(60, 78);
-            this.label2.Name = "label2";
-            this.label2.Size = new System.Drawing.Size(29, 13);
-            this.label2.TabIndex = 2;
-            this.label2.Text = "Port:";
+            this.portLabel.AutoSize = true;
+            this.portLabel.Location = new System.Drawing.Point(60, 78);
+            this.portLabel.Name = "portLabel";
+            this.portLabel.Size = new System.Drawing.Size(29, 13);
+            this.portLabel.TabIndex = 2;
+            this.portLabel.Text = "Port:";
             // 
-            // label4
+            // pathLabel
             // 
-            this.label4.AutoSize = true;
-            this.label4.Location = new System.Drawing.Point(57, 104);
-            this.label4.Name = "label4";
-            this.label4.Size = new System.Drawing.Size(32, 13);
-            this.label4.TabIndex = 4;
-            this.label4.Text = "Path:";
+            this.pathLabel.AutoSize = true;
+            this.pathLabel.Location = new System.Drawing.Point(57, 104);
+            this.pathLabel.Name = "pathLabel";
+            this.pathLabel.Size = new System.Drawing.Size(32, 13);
+            this.pathLabel.TabIndex = 4;
+            this.pathLabel.Text = "Path:";
             // 
             // address
             // 
@@ -129,24 +129,24 @@ namespace SocketListner
             this.printingPath.Size = new System.Drawing.Size(220, 20);
             this.printingPath.TabIndex = 14;
             // 
-            // label6
+            // printingPathLabel
             // 
-            this.label6.AutoSize = true;
-            this.label6.Location = new System.Drawing.Point(56, 133);
-            this.label6.Name = "label6";
-            this.label6.Size = new System.Drawing.Size(70, 13);
-            this.label6.TabIndex = 13;
-            this.label6.Text = "Printing Path:";
+            this.printingPathLabel.AutoSize = true;
+            this.printingPathLabel.Location = new System.Drawing.Point(56, 133);
+            this.printingPathLabel.Name = "printingPathLabel";
+            this.printingPathLabel.Size = new System.Drawing.Size(70, 13);
+            this.printingPathLabel.TabIndex = 13;
+            this.printingPathLabel.Text = "Printing Path:";
             // 
-            // button4
+            // printTestPageButton
             // 
-            this.button4.Location = new System.Drawing.Point(249, 298);
-            this.button4.Name = "button4";
-            this.button4.Size = new System.Drawing.Size(130, 23);
-            this.button4.TabIndex = 15;
-            this.button4.Text = "Print Test Page";
-            this.button4.UseVisualStyleBackColor = true;
-            this.button4.Click += new System.EventHandler(this.button4_Click);
+            this.printTestPageButton.Location = new System.Drawing.Point(249, 298);
+            this.printTestPageButton.Name = "printTestPageButton";
+            this.printTestPageButton.Size = new System.Drawing.Size(130, 23);
+            this.printTestPageButton.TabIndex = 15;
+            this.printTestPageButton.Text = "Print Test Page";
+            this.printTestPageButton.UseVisualStyleBackColor = true;
+            this.printTestPageButton.Click += new System.EventHandler(this.printTestPageButton_Click);
             // 
             // printerGV
             // 
@@ -228,17 +228,17 @@ namespace SocketListner
             this.ClientSize = new System.Drawing.Size(450, 385);
             this.Controls.Add(this.escPosCB);
             this.Controls.Add(this.printerGV);
-            this.Controls.Add(this.button4);
+            this.Controls.Add(this.printTestPageButton);
             this.Controls.Add(this.printingPath);
-            this.Controls.Add(this.label6);
+            this.Controls.Add(this.printingPathLabel);
             this.Controls.Add(this.processingCB);
             this.Controls.Add(this.path);
             this.Controls.Add(this.port);
             this.Controls.Add(this.address);
-            this.Controls.Add(this.label4);
-            this.Controls.Add(this.label2);
-            this.Controls.Add(this.label1);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.pathLabel);
+            this.Controls.Add(this.portLabel);
+            this.Controls.Add(this.addressLabel);
+            this.Controls.Add(this.saveButton);
             this.Name = "SettingsForm";
             this.Text = "Settings";
             ((System.ComponentModel.ISupportInitialize)(this.printerGV)).EndInit();
@@ -251,17 +251,17 @@ namespace SocketListner
 
         #endregion
 
-        private System.Windows.Forms.Button button1;
-        private System.Windows.Forms.Label label1;
-        private System.Windows.Forms.Label label2;
-        private System.Windows.Forms.Label label4;
+        private System.Windows.Forms.Button saveButton;
+        private System.Windows.Forms.Label addressLabel;
+        private System.Windows.Forms.Label portLabel;
+        private System.Windows.Forms.Label pathLabel;
         private System.Windows.Forms.TextBox address;
         private System.Windows.Forms.TextBox port;
         private System.Windows.Forms.TextBox path;
         private System.Windows.Forms.CheckBox processingCB;
         private System.Windows.Forms.TextBox printingPath;
-        private System.Windows.Forms.Label label6;
-        private System.Windows.Forms.Button button4;
+        private System.Windows.Forms.Label printingPathLabel;
+        private System.Windows.Forms.Button printTestPageButton;
         private System.Windows.Forms.DataGridView printerGV;
         private System.Windows.Forms.ContextMenuStrip contextMenuStrip;
         private System.Windows.Forms.ToolStripMenuItem addRow;

@@ -21,7 +21,7 @@ namespace SocketListner
         /// <summary>
         /// Validates the address and port, then saves every field on the form as one JSON document.
         /// </summary>
-        private void button1_Click(object sender, EventArgs e)
+        private void saveButton_Click(object sender, EventArgs e)
         {
             // An empty address or port leaves the dialog open without any message.
             if(address.Text.Length == 0 || port.Text.Length == 0)
@@ -35,14 +35,14 @@ namespace SocketListner
 
             if (!result)
             {
-                System.Windows.Forms.MessageBox.Show("The server address is not well formatted", "Invalid server address!");
+                MessageBox.Show("The server address is not well formatted", "Invalid server address!");
                 return;
             }
 
             int portNumber;
             if (!int.TryParse(port.Text, out portNumber))
             {
-                System.Windows.Forms.MessageBox.Show("The port is not a valid number", "Invalid port!");
+                MessageBox.Show("The port is not a valid number", "Invalid port!");
                 return;
             }
 
@@ -73,25 +73,25 @@ namespace SocketListner
         public void Populate()
         {
             ((DataGridViewComboBoxColumn) printerGV.Columns["PrinterColumn"]).DataSource = PrintingService.GetPrinterNames();
-            var getSettings = SettingsUtil.GetSettings();
+            var savedSettings = SettingsUtil.GetSettings();
 
-            if (getSettings != null)
+            if (savedSettings != null)
             {
-                address.Text = getSettings.Address;
-                port.Text = getSettings.Port.ToString();
-                path.Text = getSettings.Path;
-                printingPath.Text = getSettings.PrintingPath;
-                processingCB.Checked = getSettings.AutomaticProcessing;
-                escPosCB.Checked = getSettings.EscPosPrinting;
+                address.Text = savedSettings.Address;
+                port.Text = savedSettings.Port.ToString();
+                path.Text = savedSettings.Path;
+                printingPath.Text = savedSettings.PrintingPath;
+                processingCB.Checked = savedSettings.AutomaticProcessing;
+                escPosCB.Checked = savedSettings.EscPosPrinting;
                 // A null PrinterSettings becomes an empty list, so the grid can take new rows and
                 // the cast on save still holds.
-                printerDS.DataSource = getSettings.PrinterSettings != null ? getSettings.PrinterSettings : new List<PrinterSettings>();
+                printerDS.DataSource = savedSettings.PrinterSettings != null ? savedSettings.PrinterSettings : new List<PrinterSettings>();
             }
             else
                 printerDS.DataSource = new List<PrinterSettings>();
         }
 
-        private void button4_Click(object sender, EventArgs e)
+        private void printTestPageButton_Click(object sender, EventArgs e)
         {
             var settings = SettingsUtil.GetSettings();
 
@@ -99,8 +99,6 @@ namespace SocketListner
             // unsaved grid. Otherwise the click does nothing and shows no message.
             if(settings != null && settings.PrinterSettings != null && settings.PrinterSettings.Count > 0)
             {
-                var printer = new ESC_POS_USB_NET.Printer.Printer(settings.PrinterSettings[0].PrinterName, "IBM860");
-
                 PrintingService.SendToPrinter(CreateMockedObject());
             }
         }

@@ -55,14 +55,14 @@ namespace SocketListner.Tests
             var saved = File.ReadAllText(settingsFile);
             var form = Open();
             Find<TextBox>(form, "address").Text = "";
-            Find<Button>(form, "button1").PerformClick();
+            Find<Button>(form, "saveButton").PerformClick();
             Assert.Equal(saved, File.ReadAllText(settingsFile));
             Assert.False(form.IsDisposed);
 
             Find<TextBox>(form, "address").Text = "https://payments.example";
             Find<TextBox>(form, "port").Text = "8443";
             Find<CheckBox>(form, "processingCB").Checked = true;
-            Find<Button>(form, "button1").PerformClick();
+            Find<Button>(form, "saveButton").PerformClick();
             Assert.True(form.IsDisposed);
             var settings = SettingsUtil.GetSettings();
             Assert.Equal("https://payments.example", settings.Address);
@@ -77,13 +77,13 @@ namespace SocketListner.Tests
             TestSettings.Save();
             var form = Open();
             ClickMenu(form, "addRow");
-            Find<Button>(form, "button1").PerformClick();
+            Find<Button>(form, "saveButton").PerformClick();
             Assert.Equal(2, SettingsUtil.GetSettings().PrinterSettings.Count);
 
             form = Open();
             ClickMenu(form, "deleteRow");
             ClickMenu(form, "deleteRow");
-            Find<Button>(form, "button1").PerformClick();
+            Find<Button>(form, "saveButton").PerformClick();
             Assert.Empty(SettingsUtil.GetSettings().PrinterSettings);
         }
 
@@ -95,7 +95,7 @@ namespace SocketListner.Tests
             File.Delete(TestSettings.PrinterFile());
             using (var form = Open())
             {
-                Find<Button>(form, "button4").PerformClick();
+                Find<Button>(form, "printTestPageButton").PerformClick();
             }
             var printed = PrintingServiceTests.PrintedText();
             Assert.Contains("Cafe Restaurant", printed);

@@ -28,7 +28,7 @@ namespace SocketListner.Core.Services
             var settings = SettingsUtil.GetSettings();
 
             var path = settings.PrintingPath + "\\" + fileName;
-            var content = "";
+            string content;
             try
             {
                 content = File.ReadAllText(path);
@@ -39,7 +39,7 @@ namespace SocketListner.Core.Services
                 throw e;
             }
 
-            PrintingModel printingModel = new PrintingModel();
+            PrintingModel printingModel;
             try
             {
                 printingModel = JsonConvert.DeserializeObject<PrintingModel>(content);
@@ -134,26 +134,26 @@ namespace SocketListner.Core.Services
         }
 
 
-        private static List<int> SplitColumns(int num, int x, int min_num)
+        private static List<int> SplitColumns(int totalWidth, int columnCount, int minWidth)
         {
             List<int> result = new List<int>();
             var count = 1;
-            var remaining_num = num;
-            var rand = new Random();
-            for (var i = 0; i < x - 1; i++)
+            var remainingWidth = totalWidth;
+            var random = new Random();
+            for (var i = 0; i < columnCount - 1; i++)
             {
-                var max_num = remaining_num - (x - count) * min_num;
-                if (rand.Next(0, 1) > 0.3)
+                var maxWidth = remainingWidth - (columnCount - count) * minWidth;
+                if (random.Next(0, 1) > 0.3)
                 {
-                    max_num = (int)(Math.Floor(max_num / 2d) + min_num);
+                    maxWidth = (int)(Math.Floor(maxWidth / 2d) + minWidth);
                 }
 
-                var temp = (int)Math.Floor((double)rand.Next(0, 1) * (max_num - min_num + 1) + min_num);
-                remaining_num = remaining_num - temp;
+                var width = (int)Math.Floor((double)random.Next(0, 1) * (maxWidth - minWidth + 1) + minWidth);
+                remainingWidth = remainingWidth - width;
                 count = count + 1;
-                result.Add(temp);
+                result.Add(width);
             }
-            result.Add(remaining_num);
+            result.Add(remainingWidth);
             return result;
         }
 
@@ -217,7 +217,7 @@ namespace SocketListner.Core.Services
                         var sentence = new Sentence();
                         sentence.text = text;
                         sentence.sentenceType = row.rowType;
-                        sentence.useStyleBold = row.rowType == RowType.Header ? true : row.columns.Find((x) => x.useStyleBold) != null ? true : false;
+                        sentence.useStyleBold = row.rowType == RowType.Header || row.columns.Find((x) => x.useStyleBold) != null;
                         sentenceList.Add(sentence);
                     }
                 }
@@ -409,7 +409,7 @@ namespace SocketListner.Core.Services
             var columnSpacing = printingModel.pageProperties.columnSpacing;
             var pageWidth = printingModel.pageProperties.pageWidth;
             var pageFont = printingModel.pageProperties.font;
-            bool customHeaderSize = printingModel.pageProperties.fontSize != 0 ? true: false;
+            bool customHeaderSize = printingModel.pageProperties.fontSize != 0;
             customHeaderSize = false;
 
             var rows = printingModel.header.rows;
@@ -425,8 +425,8 @@ namespace SocketListner.Core.Services
             float y = 0;
             foreach (var row in rows)
             {
-                var x = (float)0.0;
-                var maxHeight = (float)0.0;
+                float x = 0;
+                float maxHeight = 0;
                 if (row.rowType == RowType.Separator)
                 {
                     PrintSeparator(pageWidth, pageFont, y, g, row);
@@ -434,7 +434,7 @@ namespace SocketListner.Core.Services
                 }
                 else
                 {
-                    var isHeader = row.rowType == RowType.Header ? true : false;
+                    var isHeader = row.rowType == RowType.Header;
                     foreach (var column in row.columns)
                     {
                         var fontSize = customHeaderSize ? printingModel.pageProperties.fontSize : column.fontSize;
@@ -524,8 +524,8 @@ namespace SocketListner.Core.Services
             Pen penDashed = new Pen(Color.Black, row != null && row.properties != null && row.properties.borderWidth > 0 ? row.properties.borderWidth : 1);
             if (row.properties != null)
             {
-                penDashed.Alignment = (PenAlignment)(int)row.properties.textAlignment;
-                penDashed.DashStyle = (DashStyle)(int)row.properties.borderType;
+                penDashed.Alignment = (PenAlignment)row.properties.textAlignment;
+                penDashed.DashStyle = row.properties.borderType;
             }
 
             g.DrawLine(penDashed, row.properties != null && row.properties.marginLeft > 0 ? row.properties.marginLeft : 0, y, length - (row.properties != null && row.properties.marginRight > 0 ? row.properties.marginRight : 0), y);
@@ -534,12 +534,9 @@ namespace SocketListner.Core.Services
 
         private static SizeF GetTextPixelSize(string text, Font stringFont, Graphics g, int width = 0)
         {
-            SizeF textSize = new SizeF();
-            StringFormat stringFormat = new StringFormat();
+            SizeF textSize;
             if (width != 0)
             {
-                stringFormat.Alignment = StringAlignment.Center;
-                stringFormat.LineAlignment = StringAlignment.Center;
                 textSize = g.MeasureString(text, stringFont, width);
             }
             else

@@ -153,16 +153,16 @@ namespace SocketListner.Core.Services
         /// <returns></returns>
         public static string CreateUri(Settings settings)
         {
-            IO.Options optionsBuilder = CreateOptions(settings);
+            IO.Options options = CreateOptions(settings);
             // Port 80 is left out of the URI and the bare hostname is used; any other port is
             // appended as "host:port".
-            if (optionsBuilder.Port == 80)
+            if (options.Port == 80)
             {
-                return string.Format("{0}", optionsBuilder.Hostname);
+                return string.Format("{0}", options.Hostname);
             }
             else
             {
-                return string.Format("{0}:{1}", optionsBuilder.Hostname, optionsBuilder.Port);
+                return string.Format("{0}:{1}", options.Hostname, options.Port);
             }
         }
 
@@ -235,9 +235,9 @@ namespace SocketListner.Core.Services
                     EnrollDevice();
                 });
 
-                socket.On("deviceEnrolled", (err) =>
+                socket.On("deviceEnrolled", (data) =>
                 {
-                    Log.Write(eMessageType.Information, "deviceEnrolled" + err?.ToString());
+                    Log.Write(eMessageType.Information, "deviceEnrolled" + data?.ToString());
                     // With several printers this fires once for each enrolled token, so the
                     // callback can run more than once.
                     socketCallBack(true);

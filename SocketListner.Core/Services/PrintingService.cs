@@ -54,10 +54,8 @@ namespace SocketListner.Core.Services
 
         private static void TryPrint(string fileName, string printerName, int tryCount = 0)
         {
-            var wait = false;
             if (IsPrinterBusy(printerName))
             {
-                wait = true;
                 if (tryCount == 3)
                 {
                     Thread.CurrentThread.Abort();
@@ -65,8 +63,7 @@ namespace SocketListner.Core.Services
                 Thread.Sleep(3000);
                 TryPrint(fileName, printerName, ++tryCount);
             }
-
-            if (!wait)
+            else
             {
                 try
                 {
